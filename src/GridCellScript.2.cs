@@ -1,23 +1,19 @@
 using UnityEngine;
-public class GridCellScript : MonoBehaviour {
-	public bool isDestroy = false;
+public partial class GridCellScript : MonoBehaviour {
 	private GridManagerScript grid;
 	public Vector3 targetPosition;
-	public bool isMouseDown = false;
 	public static int staticId=1;
-	public int id;
 	public float healthTimer;
 	public float hintTimer;
-	public int moveCount=0;
 	public int state = 0;
 	public bool isSpecialBlank=false;
-	public int row;
-	public int col;
 	// Use this for initialization
 	void Start () {
 
+		instance = this;
 		GameObject gridManager = GameObject.FindGameObjectWithTag ("GridManager");
 		grid = gridManager.GetComponent<GridManagerScript> ();
+		setText ();
 	}
 	
 	// Update is called once per frame
@@ -29,6 +25,12 @@ public class GridCellScript : MonoBehaviour {
 	void OnMouseDown()
 	{
 		isMouseDown = true;
+		// Any touch stops the pending hint and drops its cells.
+		if (GridManagerScript.instance.isHintNeeded) {
+			GridManagerScript.instance.isHintNeeded = false;
+			GridManagerScript.instance.coroutineStoper();
+			GridManagerScript.instance.hintArray.Clear();
+		}
 		// Normal tiles always react; special tiles react only during the power phase. A pending
 		// row or column explode uses up the tap instead of starting a word.
 		if (transform.GetChild (0).GetComponent<LetterScript> ().isNormalSprite || GridManagerScript.instance.isBoxPowerOn) {

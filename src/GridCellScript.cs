@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GridCellScript : MonoBehaviour {
+public partial class GridCellScript : MonoBehaviour {
 
 	public static GridCellScript instance;
 	public int row;
@@ -14,11 +14,6 @@ public class GridCellScript : MonoBehaviour {
 	public int moveCount;
 	public bool isDestroy;
 	public AudioClip tapSound;
-	// Use this for initialization
-	void Start () {
-				instance = this;
-				setText ();
-	}
 
 	void setText(){
 				
@@ -69,27 +64,4 @@ public class GridCellScript : MonoBehaviour {
 
 		
 	}
-
-	void OnMouseDown(){
-
-								if (GridManagerScript.instance.isHintNeeded) {
-										GridManagerScript.instance.isHintNeeded = false;
-										GridManagerScript.instance.coroutineStoper();
-										GridManagerScript.instance.hintArray.Clear();
-								}
-					if (GridManagerScript.instance.isExplodeColumn) {
-									GridManagerScript.instance.isExplodeColumn = false;
-									GridManagerScript.instance.explodeColumn (this.gameObject);
-
-								} 
-								else if (GridManagerScript.instance.isExplodeRow) {
-									GridManagerScript.instance.explodeRow (this.gameObject);
-									
-									
-								}
-								else {
-										isMouseDown = true;
-								}
-				}
-	
 }

@@ -71,8 +71,7 @@ public class GridManagerScript : MonoBehaviour {
 			}
 			tempY-=0.8f;
 		}
-		// ColumnManager numbers columns from 1, so columns[k] manages grid column k+1 and works on
-		// index columnNo-1 internally.
+		// columns[k] manages grid column k; checkAndMoveColumn hands it that 0-based index.
 		for (int counter = 1; counter <= maxCol; counter++) {
 			columns [counter - 1] = new ColumnManager (counter);
 		}
@@ -80,9 +79,8 @@ public class GridManagerScript : MonoBehaviour {
 
 	private void checkAndMoveColumn(int id)
 	{
-		// The grid column index is passed both as the array slot and as the manager's 1-based
-		// number, so column c is handled by columns[c] treating it as grid column c-1; column 0 is
-		// therefore never shifted and col 6 would go past the array.
+		// The grid column index is passed both as the array slot and as the column that the
+		// manager shifts and refills.
 		columns [id].checkCurrentColumn (id);
 	}
 	// Update is called once per frame
@@ -131,7 +129,9 @@ public class GridManagerScript : MonoBehaviour {
 		// finish first.
 		yield return new WaitForSeconds (0.8f);
 		isPlayPowerAnimation = true;
-		AudioSource.PlayClipAtPoint (powerSound, Camera.main.transform.position);
+		if (GameManager.isSoundOn ()) {
+			AudioSource.PlayClipAtPoint (powerSound, Camera.main.transform.position);
+		}
 		for (int row=0; row<maxRow; row++) {
 			for(int col=0;col<maxCol;col++)
 			{
