@@ -34,9 +34,12 @@ public class HomeTests : GameTest {
 		output.GetStringBuilder().Clear();
 		Program.Click("EndlessBtn");
 		Engine.Run(0.6f);
+		GameManager.wordCounter = 9;
 		Program.Drag(Word("CAT", 3, 0));
+		Engine.Run(0.4f);
 		Assert.Equal(3, GameManager.score);
-		Assert.Equal(0, Count("sound right") + Count("sound tap") + Count("sound button") + Count("sound GameMusic"));
+		Assert.True(GridManagerScript.instance.isBoxPowerOn);
+		Assert.Equal(0, Count("sound right") + Count("sound tap") + Count("sound power") + Count("sound button") + Count("sound GameMusic"));
 
 		Program.Click("HomeBtn");
 		Engine.Run(0.6f);

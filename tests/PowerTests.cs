@@ -16,6 +16,7 @@ public class PowerTests : GameTest {
 		Assert.Equal(above, Enumerable.Range(0, 7).Select(col => Tile(3, col)));
 		Assert.Equal(below, Enumerable.Range(0, 7).Select(col => Tile(4, col)));
 		Assert.False(grid.isExplodeRow);
+		Assert.All(grid.gridBoxArray.Cast<GameObject>(), cell => Assert.Equal(1, cell.transform.childCount));
 		Program.Drag(new[] { 3, 4 });
 		Assert.Equal(above, Enumerable.Range(0, 7).Select(col => Tile(3, col)));
 

@@ -90,32 +90,33 @@ public class LeanTween : MonoBehaviour {
 
 	public static LTDescr move (GameObject gameObject, Vector3 to, float time) {
 		Transform t = gameObject.transform;
-		return add(gameObject, time, () => {
-			Vector3 from = t.position;
-			return p => t.position = Vector3.Lerp(from, to, p);
-		});
+		return toward(gameObject, time, to, () => t.position, v => t.position = v);
 	}
 
 	/// <summary>
 	/// Moves the anchored position.
 	/// </summary>
 	public static LTDescr move (RectTransform rect, Vector3 to, float time) {
-		return add(rect.gameObject, time, () => {
-			Vector3 from = rect.localPosition;
-			return p => rect.localPosition = Vector3.Lerp(from, to, p);
-		});
+		return toward(rect.gameObject, time, to, () => rect.localPosition, v => rect.localPosition = v);
 	}
 
 	public static LTDescr scale (GameObject gameObject, Vector3 to, float time) {
 		Transform t = gameObject.transform;
-		return add(gameObject, time, () => {
-			Vector3 from = t.localScale;
-			return p => t.localScale = Vector3.Lerp(from, to, p);
-		});
+		return toward(gameObject, time, to, () => t.localScale, v => t.localScale = v);
 	}
 
 	public static LTDescr scale (RectTransform rect, Vector3 to, float time) {
 		return scale(rect.gameObject, to, time);
+	}
+
+	/// <summary>
+	/// Takes a vector from where it stands when the tween starts to its target.
+	/// </summary>
+	static LTDescr toward (GameObject gameObject, float time, Vector3 to, Func<Vector3> get, Action<Vector3> set) {
+		return add(gameObject, time, () => {
+			Vector3 from = get();
+			return p => set(Vector3.Lerp(from, to, p));
+		});
 	}
 
 	public static LTDescr alpha (GameObject gameObject, float to, float time) {
