@@ -146,11 +146,7 @@ namespace UnityEngine {
 		}
 
 		public T[] GetComponentsInChildren<T>() {
-			return GetComponents<T>().Concat(transform.children.SelectMany(c => c.gameObject.GetComponentsInChildren<T>())).ToArray();
-		}
-
-		T[] GetComponents<T>() {
-			return components.OfType<T>().ToArray();
+			return components.OfType<T>().Concat(transform.children.SelectMany(c => c.gameObject.GetComponentsInChildren<T>())).ToArray();
 		}
 
 		public static GameObject Find(string name) {
