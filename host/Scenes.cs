@@ -19,8 +19,10 @@ public static class Scenes {
 		return new GameObject(name).AddComponent<T>();
 	}
 
-	static void Button (string name, Action onClick) {
-		Add<UIButton>(name).onClick = onClick;
+	static UIButton Button (string name, Action onClick) {
+		UIButton button = Add<UIButton>(name);
+		button.onClick = onClick;
+		return button;
 	}
 
 	static void Label (string name) {
@@ -55,8 +57,7 @@ public static class Scenes {
 	public static void Home () {
 		GeneralFunctions general = MainCamera();
 		general.adObj = Prefab(Add<FullscreenAd>("Ad").gameObject);
-		Button("soundBtn", general.soundOnOff);
-		GameObject.Find("soundBtn").AddComponent<UISprite>();
+		Button("soundBtn", general.soundOnOff).gameObject.AddComponent<UISprite>();
 		Button("EndlessBtn", () => general.startGame("EndlessGameScene"));
 		Button("TimedBtn", () => general.startGame("TimedGameScene"));
 		Button("MovesBtn", () => general.startGame("MovedGameScene"));
