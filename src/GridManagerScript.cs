@@ -127,8 +127,9 @@ public class GridManagerScript : MonoBehaviour {
 	{
 		// The 0.8 s wait lets the destroy and refill animations of the word that triggered this
 		// finish first.
-		yield return new WaitForSeconds (0.8f);
+		// Set before the wait, so a touch or shuffle in the meantime does not stop the phase.
 		isPlayPowerAnimation = true;
+		yield return new WaitForSeconds (0.8f);
 		if (GameManager.isSoundOn ()) {
 			AudioSource.PlayClipAtPoint (powerSound, Camera.main.transform.position);
 		}
@@ -906,10 +907,11 @@ public class GridManagerScript : MonoBehaviour {
 	//shuffle the box
 	public void makeShuffle()
 	{
-		// Shuffles are unlimited in endless mode; in other modes each one uses up a stored charge.
+		// Shuffles are unlimited in endless mode; in other modes each one uses up a stored charge,
+		// unless callShuffle would refuse it (power phase or another shuffle running).
 		if (Application.loadedLevelName.Equals ("EndlessGameScene")) {
 			StartCoroutine (callShuffle ());	
-		} else if (GameManager.getNumOfShuffle () > 0) {
+		} else if (GameManager.getNumOfShuffle () > 0 && !isPlayPowerAnimation && !isShufflestart) {
 			StartCoroutine (callShuffle ());
 			GameManager.setNumOfShuffle(GameManager.getNumOfShuffle()-1);
 		}
@@ -927,6 +929,8 @@ public class GridManagerScript : MonoBehaviour {
 			{
 				isHintNeeded = false;
 				coroutineStoper();
+				// The letters change, so the stored hint no longer spells a word.
+				hintArray.Clear();
 			}
 			for(int row=0;row<maxRow;row++)
 			{
@@ -961,9 +965,9 @@ public class GridManagerScript : MonoBehaviour {
 				}
 			}
 			isShufflestart = false;
-			// Stops every coroutine on this object, including an idle hint timer, before starting
-			// a new one.
-			StopAllCoroutines();
+			// Stops the idle hint timer before starting a new one, sparing a power phase or move
+			// banner that began meanwhile.
+			coroutineStoper();
 			isHintNeeded = true;
 			StartCoroutine (hintCaller ());
 		}

@@ -29,6 +29,11 @@ public class LetterScript : MonoBehaviour {
 	/// name.
 	/// </summary>
 	public void spriteChanger () {
+		// Fetched again here in case this runs before Start has cached the animator.
+		if (!sprite_animator)
+		{
+			sprite_animator = gameObject.GetComponent<Animator>();
+		}
 		if (isNormalSprite)
 		{
 			sprit_color = "Blue";
@@ -38,11 +43,6 @@ public class LetterScript : MonoBehaviour {
 		else
 		{
 			sprit_color = "Red";
-			// Fetched again here in case this runs before Start has cached the animator.
-			if (!sprite_animator)
-			{
-				sprite_animator = gameObject.GetComponent<Animator>();
-			}
 			sprite_animator.Play(sprit_color);
 			point = 5;
 		}

@@ -102,6 +102,7 @@ public class PlayTests : GameTest {
 		int seconds = TimerScript.timeCount;
 		Program.Drag(Word("CAT", 3, 0));
 		Assert.InRange(TimerScript.timeCount, seconds + 9, seconds + 10);
+		Program.Drag(new[] { 0, 0 });
 		Engine.Run(0.4f);
 		Assert.True(GridManagerScript.instance.isBoxPowerOn);
 		Assert.All(Enumerable.Range(0, 49), i => Assert.Equal(2, Tile(i / 7, i % 7).point));
@@ -111,6 +112,9 @@ public class PlayTests : GameTest {
 		Assert.False(GridManagerScript.instance.isBoxPowerOn);
 		Assert.Equal("Blue", Tile(6, 6).GetComponent<Animator>().state);
 		Assert.Equal(1, Tile(6, 6).point);
+		LetterScript fresh = ((GameObject)Object.Instantiate(GridManagerScript.instance.newBoxPrefab)).GetComponent<LetterScript>();
+		fresh.spriteChanger();
+		Assert.Equal("Blue", fresh.GetComponent<Animator>().state);
 
 		Mode("MovesBtn");
 		GameManager.wordCounter = 9;
@@ -137,6 +141,15 @@ public class PlayTests : GameTest {
 		Program.Press(0, 0);
 		Assert.Empty(grid.hintArray);
 		Assert.Equal("Blue", Tile(3, 2).GetComponent<Animator>().state);
+
+		Program.Release();
+		Engine.Run(12.5f);
+		Assert.Equal(2, Count("cat"));
+		Program.Click("ShuffleBtn");
+		Engine.Run(1.1f);
+		for (int row = 0; row < 7; row++) Word("QQQQQQQ", row, 0);
+		Engine.Run(11f);
+		Assert.All(Enumerable.Range(0, 49), i => Assert.Equal("Blue", Tile(i / 7, i % 7).GetComponent<Animator>().state));
 	}
 
 	[Fact]

@@ -56,6 +56,7 @@ public class PowerTests : GameTest {
 
 		Mode("TimedBtn");
 		Program.Click("ShuffleBtn");
+		Program.Click("ShuffleBtn");
 		Assert.Equal(9, GameManager.getNumOfShuffle());
 		Engine.Run(1.1f);
 		GameManager.setNumOfShuffle(0);
@@ -87,8 +88,11 @@ public class PowerTests : GameTest {
 		Assert.Equal(9, GameManager.getNumOfMoves());
 		Engine.Run(1f);
 		Assert.False(Shown("NotificationContainer"));
+		Program.Click("ShuffleBtn");
 		Program.Click("ExtraMoveBtn");
 		Assert.Equal(40, GameManager.noOfMoves);
+		Engine.Run(1.5f);
+		Assert.False(Shown("NotificationContainer"));
 	}
 
 	[Fact]
