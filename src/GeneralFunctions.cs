@@ -35,7 +35,7 @@ public class GeneralFunctions : MonoBehaviour {
 		}
 
 		if (Application.loadedLevelName.Equals("HomeScene")) {
-			StartCoroutine(showAddAfterTime(5));
+			StartCoroutine(showAdAfterTime(5));
 				}	
 	}
 
@@ -43,12 +43,12 @@ public class GeneralFunctions : MonoBehaviour {
 	/// Reschedules itself: the first ad comes after 5 seconds, then one every 10 seconds. It stops
 	/// when this object is destroyed with the scene.
 	/// </summary>
-	IEnumerator showAddAfterTime(float time){
+	IEnumerator showAdAfterTime(float time){
 		yield return new WaitForSeconds(time);
 
 
 		showFullscreenAd();
-		StartCoroutine(showAddAfterTime(10));
+		StartCoroutine(showAdAfterTime(10));
 
 	}
 
@@ -67,7 +67,7 @@ public class GeneralFunctions : MonoBehaviour {
 						return;
 				}
 				// A new copy is made on every call.
-				GameObject tmpObj = (GameObject)Instantiate (adObj);
+				Instantiate (adObj);
 		}
 	
 
