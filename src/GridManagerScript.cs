@@ -77,11 +77,11 @@ public class GridManagerScript : MonoBehaviour {
 		}
 	}
 
-	private void checkAndMoveColumn(int id)
+	private void checkAndMoveColumn(int col)
 	{
 		// The grid column index is passed both as the array slot and as the column that the
 		// manager shifts and refills.
-		columns [id].checkCurrentColumn (id);
+		columns [col].checkCurrentColumn (col);
 	}
 	// Update is called once per frame
 	void Update () 
