@@ -81,9 +81,9 @@ public static class Program {
 	public static void Show () {
 		Console.WriteLine("scene " + Application.loadedLevelName);
 		if (GridManagerScript.instance) {
-			for (int row = 0; row < 7; row++) {
+			for (int row = 0; row < GridManagerScript.instance.maxRow; row++) {
 				string line = "";
-				for (int col = 0; col < 7; col++) {
+				for (int col = 0; col < GridManagerScript.instance.maxCol; col++) {
 					Transform tile = GridManagerScript.instance.gridBoxArray[row, col].transform.GetChild(0);
 					string state = tile.GetComponent<Animator>().state;
 					char letter = tile.GetComponent<LetterScript>().character;

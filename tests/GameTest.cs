@@ -47,7 +47,7 @@ public abstract class GameTest {
 	}
 
 	protected static LetterScript[] Column (int col) {
-		return Enumerable.Range(0, 7).Select(row => Tile(row, col)).ToArray();
+		return Enumerable.Range(0, GridManagerScript.instance.maxRow).Select(row => Tile(row, col)).ToArray();
 	}
 
 	/// <summary>
